@@ -10,7 +10,10 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		foreach (string arg in args)
-			PlayerPrefs.SetInt(arg.Split('=')[0], int.Parse(arg.Split('=')[1]));
+		{
+			string[] pair = arg.Split('=');
+			PlayerPrefs.SetInt(pair[0], int.Parse(pair[1]));
+		}
 		LoadMenu();
 		Debug.Log(Shown());
 		for (int n = 1; n <= 5; n++)
@@ -67,8 +70,11 @@ public static class Program
 	{
 		string shown = "Shown:";
 		foreach (GameObject g in GameObject.scene)
-			if (g.GetComponent<GUITexture>() != null && g.GetComponent<GUITexture>().enabled)
+		{
+			GUITexture texture = g.GetComponent<GUITexture>();
+			if (texture != null && texture.enabled)
 				shown += " " + g.name;
+		}
 		return shown;
 	}
 

@@ -131,8 +131,9 @@ namespace UnityEngine
 							far = -1;
 						continue;
 					}
-					near = Math.Max(near, Math.Min((low - o) / d, (high - o) / d));
-					far = Math.Min(far, Math.Max((low - o) / d, (high - o) / d));
+					float toLow = (low - o) / d, toHigh = (high - o) / d;
+					near = Math.Max(near, Math.Min(toLow, toHigh));
+					far = Math.Min(far, Math.Max(toLow, toHigh));
 				}
 				if (near <= far)
 				{
