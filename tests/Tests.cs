@@ -62,8 +62,17 @@ public class Tests
 		Program.Touch(1, TouchPhase.Began);
 		Program.Touch(1, TouchPhase.Ended);
 		Program.Touch(1, TouchPhase.Began);
+		Program.menu.level2Collider.AddComponent<Receiver>();
 		Program.Touch(2, TouchPhase.Ended);
 		string messages = output.ToString().Replace("SendMessage OnPointer", "").Replace(" has no receiver!" + Environment.NewLine, " ");
-		Assert.Equal("Down UpAsButton Up Down Up ", messages);
+		Assert.Equal("Down UpAsButton Up Down Up on Level2Collider" + Environment.NewLine, messages);
+	}
+
+	class Receiver : MonoBehaviour
+	{
+		void OnPointerUp()
+		{
+			Debug.Log("Up on " + name);
+		}
 	}
 }
