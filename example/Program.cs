@@ -48,7 +48,7 @@ public static class Program
 				collider.center.z = 10;
 			}
 		}
-		menu.gameObject.SendMessage("Main");
+		menu.gameObject.SendMessage("Start");
 		Frame();
 	}
 

@@ -35,7 +35,7 @@ public class MenuLevelLock : MonoBehaviour
 	/// PlayerPrefs.GetInt returns 0 for a missing key, so a fresh or wiped save reads as all levels
 	/// not reached.
 	/// </summary>
-	void Main () 
+	void Start () 
 	{
 		levelReached1 = PlayerPrefs.GetInt("SavedLevel1");
 		levelReached2 = PlayerPrefs.GetInt("SavedLevel2");
